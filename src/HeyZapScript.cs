@@ -84,7 +84,7 @@ public class HeyZapScript : MonoBehaviour
     }
 
     public void HideBanner(){
-		
+        HZBannerAd.Hide();
     }
 
     //Use this function to try to show interstitial

@@ -41,7 +41,7 @@ public class PlayerEnableWait_Handler : MonoBehaviour
         uiManager.imgOnstart[4].SetActive(false);
 
         // Only on level 1 is a fighter enabled, so total_Player needs at least one entry there.
-        if (LevelController.SelectedLevel == 1)
+        if (Constant.SelectedLevel == 1)
         {
             total_Player[0].SetActive(true);
         }

@@ -67,7 +67,7 @@ public class UIManager : MonoBehaviour
 	{
 			for(int i = 0;i < player_2_img.Length;i++)
 			{
-				if(i == (LevelController.SelectedLevel - 1))
+				if(i == (Constant.SelectedLevel - 1))
 				{
 					player_2_img[i].SetActive(true);
 				}
@@ -190,6 +190,8 @@ public class UIManager : MonoBehaviour
 		HZIncentivizedAd.Fetch ();
 		HZIncentivizedAd.Fetch ("post-level");
 		HZVideoAd.Fetch ();
+
+		Invoke("ChangeNewGameIcons",5f);
 	}
 
 	public void FadeIn()
@@ -306,7 +308,7 @@ public class UIManager : MonoBehaviour
 	{
 		for(int i = 0;i < enablePlayer_2_anim.Length;i++)
 		{	
-			if(i == (LevelController.SelectedLevel - 1))
+			if(i == (Constant.SelectedLevel - 1))
 			{
 				enablePlayer_2_anim[i].SetActive(true);
 			}
