@@ -134,7 +134,7 @@ namespace UnityEngine
 			return null;
 		}
 
-		public List<T> GetComponents<T>() where T : Component
+		public T[] GetComponents<T>() where T : Component
 		{
 			List<T> found = new List<T>();
 			foreach (Component c in components)
@@ -142,7 +142,7 @@ namespace UnityEngine
 				if (c is T)
 					found.Add((T)c);
 			}
-			return found;
+			return found.ToArray();
 		}
 
 		// Active objects only; the newest one when several share the name.
