@@ -72,11 +72,7 @@ namespace UnityEngine
 					b.Call("Start");
 				}
 			}
-			foreach (MonoBehaviour b in Behaviours())
-			{
-				if (b.started && b.enabled && Live(b))
-					b.Call("Update");
-			}
+			CallStarted("Update");
 			foreach (Routine r in new List<Routine>(routines))
 			{
 				if (r.owner.destroyed || (r.body != null && !r.owner.gameObject.activeInHierarchy))
@@ -89,11 +85,7 @@ namespace UnityEngine
 				else if (Time.time >= r.wake && !Step(r))
 					routines.Remove(r);
 			}
-			foreach (MonoBehaviour b in Behaviours())
-			{
-				if (b.started && b.enabled && Live(b))
-					b.Call("LateUpdate");
-			}
+			CallStarted("LateUpdate");
 		}
 
 		// Runs a coroutine to its next yield; false when it has ended.
@@ -104,6 +96,15 @@ namespace UnityEngine
 			WaitForSeconds wait = r.body.Current as WaitForSeconds;
 			r.wake = Time.time + (wait != null ? wait.seconds : frameTime);
 			return true;
+		}
+
+		static void CallStarted(string method)
+		{
+			foreach (MonoBehaviour b in Behaviours())
+			{
+				if (b.started && b.enabled && Live(b))
+					b.Call(method);
+			}
 		}
 
 		static bool Live(MonoBehaviour b)
