@@ -8,8 +8,8 @@ public class PlayerComePerLevel_Handler : MonoBehaviour
     public GameObject[] playerToCome;
     private SoundController soundController;
     /// <summary>
-    /// These counters are static, so every instance shares them. totalDeadEnemy is reset only when
-    /// the win fires.
+    /// These counters are static, so every instance shares them. totalDeadEnemy is reset when a level
+    /// starts and when the win fires.
     /// </summary>
     public static int totalDeadEnemy = 0;
     public static int totalEnemy = 0;
@@ -19,6 +19,7 @@ public class PlayerComePerLevel_Handler : MonoBehaviour
     void Start()
     {
         completeCheck = true;
+        totalDeadEnemy = 0;
         uiManager = FindObjectOfType<UIManager>();
         pause = FindObjectOfType<Pause>();
         soundController = FindObjectOfType<SoundController>();
@@ -89,12 +90,15 @@ public class PlayerComePerLevel_Handler : MonoBehaviour
         for (int i = 0; i < playerToCome.Length; i++)
         {
 
-            if (i == 0)
+            if (i == 0 && playerToCome[i] != null)
             {
                 playerToCome[i].SetActive(true);
             }
             yield return new WaitForSeconds(5);
-            playerToCome[i].SetActive(true);
+            if (playerToCome[i] != null)
+            {
+                playerToCome[i].SetActive(true);
+            }
         }
     }
 }

@@ -32,6 +32,12 @@ public class FightTests : GameTest
 		PlayerComePerLevel_Handler.totalDeadEnemy = 2;
 		Do("wait 0.1");
 		Assert.False(Shown("GameCompletePanel"));
+		// Lost after two kills and played again: one kill is not a win.
+		Application.LoadLevel("Game");
+		Do("wait 0.1");
+		PlayerComePerLevel_Handler.totalDeadEnemy++;
+		Do("wait 0.1");
+		Assert.False(Shown("GameCompletePanel"));
 		PlayerComePerLevel_Handler.totalDeadEnemy = 3;
 		Do("wait 0.1");
 		Assert.True(Shown("GameCompletePanel"));
@@ -39,9 +45,12 @@ public class FightTests : GameTest
 		PlayerComePerLevel_Handler.totalDeadEnemy = 3;
 		Do("wait 0.1");
 		Assert.Equal(2, Constant.GetTotalLevelsUnlock());
+		Find<PlayerComePerLevel_Handler>("Fight").playerToCome[1] = null;
 		Do("wait 6", "Fight WaitForEnemy");
 		Assert.False(Shown("Opponent0"));
 		Assert.True(Shown("CountdownImage0"));
+		Do("wait 21");
+		Assert.True(Shown("Opponent2"));
 	}
 
 	[Fact]
