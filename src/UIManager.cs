@@ -81,7 +81,7 @@ public class UIManager : MonoBehaviour
 	
 	public void RewardOnAdWatch()
 		{
-			var hzsh = new HZIncentivizedAd.AdDisplayListener ((string adState, string adTag) => {
+			var listener = new HZIncentivizedAd.AdDisplayListener ((string adState, string adTag) => {
 		        if (adState.Equals ("incentivized_result_complete")) {
 					Constant.SetTotalStars(100);
 					totalRewardTxt.text = Constant.GetTotalStars().ToString();
@@ -101,7 +101,7 @@ public class UIManager : MonoBehaviour
 			{
 				AdsNotLoaded();
 			}
-			HZIncentivizedAd.SetDisplayListener(hzsh);
+			HZIncentivizedAd.SetDisplayListener(listener);
 		}
 
 	public void AdsNotLoaded()
@@ -125,16 +125,15 @@ public class UIManager : MonoBehaviour
 	{
 		totalRewardTxt.text = Constant.GetTotalStars().ToString();
 		
-		int i = Constant.GetTotalStars();
-		print(i);
+		print(Constant.GetTotalStars());
 		
 		getTotalCash = Constant.GetTotalStars();
 		
 		timerTxtEnable.SetActive(false);
 		
-		for(int i1 = 0; i1 < imgOnstart.Length;i1++)
+		for(int i = 0; i < imgOnstart.Length;i++)
 		{
-			imgOnstart[i1].SetActive(false);
+			imgOnstart[i].SetActive(false);
 		}
 		
 		uperBArEnable.SetActive(true);
@@ -150,37 +149,37 @@ public class UIManager : MonoBehaviour
 		fadeImgObj.SetActive(false);
 		
 
-		for(int i2 = 0;i2 < player_1_img.Length;i2++)
+		for(int i = 0;i < player_1_img.Length;i++)
 		{
-			player_1_img[i2].SetActive(false);
-			player_2_img[i2].SetActive(false);
+			player_1_img[i].SetActive(false);
+			player_2_img[i].SetActive(false);
 		}
 		
 		charSel = FindObjectOfType<CharSelection>();
 		
-		for(int i3 = 0;i3 < enablePlayer_1_anim.Length;i3++)
+		for(int i = 0;i < enablePlayer_1_anim.Length;i++)
 		{
-			enablePlayer_1_anim[i3].SetActive(false);
+			enablePlayer_1_anim[i].SetActive(false);
 		}
 		
-		for(int i4 = 0;i4 < enablePlayer_2_anim.Length;i4++)
+		for(int i = 0;i < enablePlayer_2_anim.Length;i++)
 		{
-			enablePlayer_2_anim[i4].SetActive(false);
+			enablePlayer_2_anim[i].SetActive(false);
 		}
 
 		
-		for(int i5 = 0;i5 < totalPlayerToBuy.Length;i5++)
+		for(int i = 0;i < totalPlayerToBuy.Length;i++)
 		{
-			if(i5 == PlayerPrefs.GetInt("LastSelectedPlayer"))
+			if(i == PlayerPrefs.GetInt("LastSelectedPlayer"))
 			{
-				CharSelection.selectedPlayerforMenu = i5;
+				CharSelection.selectedPlayerforMenu = i;
 				
 				charSel.SelectedPlayerForMenu();
 				charSel.SelectedPlayerForKnockOut();
 				
 				CharSelection cs=   FindObjectOfType<CharSelection>();
 				if (cs) {
-					cs.SelectPlayer (totalPlayerToBuy [i5].GetComponent<UICharSelectionPortrait> ().PlayerPrefab);
+					cs.SelectPlayer (totalPlayerToBuy [i].GetComponent<UICharSelectionPortrait> ().PlayerPrefab);
 				}
 			}
 		}
