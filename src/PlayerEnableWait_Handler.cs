@@ -10,7 +10,7 @@ public class PlayerEnableWait_Handler : MonoBehaviour
     void Start()
     {
         uiManager = FindObjectOfType<UIManager>();
-        StartCoroutine(DisableRumblePlayer());
+        StartCoroutine(EnablePlayerAfterCountdown());
     }
 
     // Update is called once per frame
@@ -21,7 +21,7 @@ public class PlayerEnableWait_Handler : MonoBehaviour
     /// <summary>
     /// This is the same six-second countdown as the per-level handler.
     /// </summary>
-    IEnumerator DisableRumblePlayer()
+    IEnumerator EnablePlayerAfterCountdown()
     {
         uiManager.imgOnstart[0].SetActive(true);
         yield return new WaitForSeconds(1.0f);

@@ -22,7 +22,7 @@ public class RumblePlayerEntery_Handler : MonoBehaviour
         {
             randomWeapons[i].SetActive(false);
         }
-        StartCoroutine(DisableRumblePlayer()); // Rumble players come in late, 15s delay
+        StartCoroutine(EnableRumblePlayers()); // Rumble players come in late, 15s delay
         StartCoroutine(EnableWeapons()); // Random weapons appear during gameplay
 
         uiManager.imgOnstart[4].SetActive(false); // Disable it directly from here.
@@ -33,7 +33,7 @@ public class RumblePlayerEntery_Handler : MonoBehaviour
 		
 	}
 
-    IEnumerator DisableRumblePlayer()
+    IEnumerator EnableRumblePlayers()
     {
         uiManager.imgOnstart[0].SetActive(true);
         yield return new WaitForSeconds(1f);
