@@ -55,9 +55,9 @@ public class Constant : MonoBehaviour
 	{
 		int count = GetTotalStars();
 
-		int updatedemStars = count + newCount;
+		int updatedStars = count + newCount;
 
-		PlayerPrefs.SetInt("TotalStars", updatedemStars);
+		PlayerPrefs.SetInt("TotalStars", updatedStars);
 
 		PlayerPrefs.Save();
 	}
